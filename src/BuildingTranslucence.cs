@@ -1,0 +1,87 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+//建筑半透明
+[ExecuteInEditMode]
+public class BuildingTranslucence : MonoBehaviour {
+
+	void Awake() {
+
+        // Inactive renderers count too. These are shared materials, so changes reach every object
+        // that uses them.
+        Renderer[] renders = GetComponentsInChildren<Renderer>(true); 
+        foreach(Renderer r in renders) {
+            Material[] mats = r.sharedMaterials;
+            materials.AddRange(mats);
+        }
+
+		// Unit-size trigger at the pivot, scaled by this object's transform.
+		BoxCollider boxColider = gameObject.AddComponent<BoxCollider>();
+		boxColider.isTrigger = true;
+		boxColider.size = Vector3.one;
+		boxColider.center = Vector3.zero;
+        _colliderEvent = gameObject.AddComponent<ColliderEventComponent>();
+        _colliderEvent.onTriggerEnter += TriggerEnter;
+        _colliderEvent.onTriggerExit += TriggerExit;
+
+        translucenceShader = Shader.Find("JSWS/Mobile/AlphaBlend");
+    }
+
+    #region PROPERTY
+
+    public float translucenceAphla {
+        get { return _translucenceAphla; }
+        set { _translucenceAphla = value; } 
+    }
+
+    public int index {
+        get { return _index; }
+        set { _index = value; }
+    }
+
+    public ColliderEventComponent colliderEvent {
+        get { return _colliderEvent; }
+    }
+
+    #endregion
+
+    #region TRIGGER_FUNC
+
+    public void TriggerEnter(GameObject go, Collider other) {
+        // Only the collider tagged MainCamera switches the state; all others are ignored.
+        if (other.gameObject.tag == "MainCamera") {
+            for (int i = 0; i < materials.Count; i++){
+                materials[i].shader = translucenceShader;
+                // Color stays and only alpha changes, e.g. 0.3 by default.
+                materials[i].color = new Color(materials[i].color.r, materials[i].color.g, materials[i].color.b, translucenceAphla);
+
+            }
+        }
+    }
+
+    public void TriggerExit(GameObject go, Collider other) {
+        if (other.gameObject.tag == "MainCamera") {
+            for (int i = 0; i < materials.Count; i++) {
+                materials[i].shader = translucenceShader;
+                // Alpha 1 makes the building opaque again.
+                materials[i].color = new Color(materials[i].color.r, materials[i].color.g, materials[i].color.b, 1f);
+
+            }
+        }
+    }
+
+    #endregion
+
+    private List<Material> materials = new List<Material>();
+
+	private ColliderEventComponent _colliderEvent = null;
+
+    private Shader translucenceShader = null;
+
+    [SerializeField]
+    private float _translucenceAphla = 0.3f;
+
+    [SerializeField]
+    private int _index = 0;
+
+}
