@@ -27,6 +27,8 @@ public class BuildingTranslucenceGroup : MonoBehaviour {
 		for(int i = 0; i < buildingTranslucenceItems.Count; i++) {
             buildingTranslucenceItems[i].index = i;
             buildingTranslucenceItems[i].translucenceAphla = _translucenceAphla;
+            buildingTranslucenceItems[i].colliderEvent.onTriggerEnter += onTriggerEnter;
+            buildingTranslucenceItems[i].colliderEvent.onTriggerExit += onTriggerExit;
         }
     }
 
