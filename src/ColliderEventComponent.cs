@@ -1,6 +1,6 @@
 using UnityEngine;
 
-//碰撞事件转发
+// Hands this object's trigger messages on as events.
 public class ColliderEventComponent : MonoBehaviour {
 
     public delegate void TriggerEvent(GameObject go, Collider other);
