@@ -13,14 +13,17 @@ public class BuildingTranslucence : MonoBehaviour {
         foreach(Renderer r in renders) {
             Material[] mats = r.sharedMaterials;
             materials.AddRange(mats);
+            foreach (Material m in mats) shaders.Add(m.shader);
         }
 
 		// Unit-size trigger at the pivot, scaled by this object's transform.
 		BoxCollider boxColider = gameObject.AddComponent<BoxCollider>();
+		boxColider.hideFlags = HideFlags.DontSave;
 		boxColider.isTrigger = true;
 		boxColider.size = Vector3.one;
 		boxColider.center = Vector3.zero;
         _colliderEvent = gameObject.AddComponent<ColliderEventComponent>();
+        _colliderEvent.hideFlags = HideFlags.DontSave;
         _colliderEvent.onTriggerEnter += TriggerEnter;
         _colliderEvent.onTriggerExit += TriggerExit;
 
@@ -62,7 +65,7 @@ public class BuildingTranslucence : MonoBehaviour {
     public void TriggerExit(GameObject go, Collider other) {
         if (other.gameObject.tag == "MainCamera") {
             for (int i = 0; i < materials.Count; i++) {
-                materials[i].shader = translucenceShader;
+                materials[i].shader = shaders[i];
                 // Alpha 1 makes the building opaque again.
                 materials[i].color = new Color(materials[i].color.r, materials[i].color.g, materials[i].color.b, 1f);
 
@@ -73,6 +76,8 @@ public class BuildingTranslucence : MonoBehaviour {
     #endregion
 
     private List<Material> materials = new List<Material>();
+
+    private List<Shader> shaders = new List<Shader>();
 
 	private ColliderEventComponent _colliderEvent = null;
 

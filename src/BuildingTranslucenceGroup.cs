@@ -25,6 +25,7 @@ public class BuildingTranslucenceGroup : MonoBehaviour {
 		
 		// Index equals the item's list position, and every item takes the group's alpha.
 		for(int i = 0; i < buildingTranslucenceItems.Count; i++) {
+            buildingTranslucenceItems[i].hideFlags = HideFlags.DontSave;
             buildingTranslucenceItems[i].index = i;
             buildingTranslucenceItems[i].translucenceAphla = _translucenceAphla;
             buildingTranslucenceItems[i].colliderEvent.onTriggerEnter += onTriggerEnter;

@@ -19,9 +19,12 @@ public class AddComponentMenu : Attribute
     public AddComponentMenu(string menuName) { }
 }
 
+public enum HideFlags { DontSave = 52 }
+
 public class Object
 {
     public string name;
+    public HideFlags hideFlags;
 
     public static implicit operator bool(Object o)
     {

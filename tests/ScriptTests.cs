@@ -48,6 +48,7 @@ public class ScriptTests
 
         building.SendMessage("OnTriggerExit", Tagged("MainCamera"));
         Assert.Equal(1, m.color.a);
+        Assert.Null(m.shader);
     }
 
     [Fact]
