@@ -17,11 +17,11 @@ public class BuildingTranslucence : MonoBehaviour {
         }
 
 		// Unit-size trigger at the pivot, scaled by this object's transform.
-		BoxCollider boxColider = gameObject.AddComponent<BoxCollider>();
-		boxColider.hideFlags = HideFlags.DontSave;
-		boxColider.isTrigger = true;
-		boxColider.size = Vector3.one;
-		boxColider.center = Vector3.zero;
+		BoxCollider boxCollider = gameObject.AddComponent<BoxCollider>();
+		boxCollider.hideFlags = HideFlags.DontSave;
+		boxCollider.isTrigger = true;
+		boxCollider.size = Vector3.one;
+		boxCollider.center = Vector3.zero;
         _colliderEvent = gameObject.AddComponent<ColliderEventComponent>();
         _colliderEvent.hideFlags = HideFlags.DontSave;
         _colliderEvent.onTriggerEnter += TriggerEnter;
